@@ -9,7 +9,7 @@ public static class Program
 {
 	public static void Main()
 	{
-				var method = ((IDrawMethod)new DrawMethod_SSF_ZT.DrawMethod_SSF_ZT()).DrawMethod();
+		var method = ((IDrawMethod)new DrawMethod_SSF_ZT.DrawMethod_SSF_ZT()).DrawMethod();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

@@ -39,14 +39,15 @@ namespace Mrx.Plugin
 
 		public static ulong CreatePline(ref Point pts, int count, bool closed)
 		{
-			Objects.Add(++next, new Entity());
+			Entity entity = new Entity();
 			fixed (Point* p = &pts)
 			{
 				for (int i = 0; i < count; i++)
 				{
-					Objects[next].Points.Add(p[i]);
+					entity.Points.Add(p[i]);
 				}
 			}
+			Objects.Add(++next, entity);
 			return next;
 		}
 

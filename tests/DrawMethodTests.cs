@@ -9,7 +9,7 @@ public class DrawMethodTests
 	private static string[] Draw(Dictionary<string, string> s)
 	{
 		CCreateObject.Objects.Clear();
-				var method = ((IDrawMethod)new DrawMethod_SSF_ZT.DrawMethod_SSF_ZT()).DrawMethod();
+		var method = ((IDrawMethod)new DrawMethod_SSF_ZT.DrawMethod_SSF_ZT()).DrawMethod();
 		// a = 30° and a bearing of 150° turn the slab by 90°; P = 45° slopes it.
 		method.Item2(s, new Dictionary<string, double> { { "SSFW1", 0.5 }, { "SSFW2", 1 }, { "SSFL", 2 }, { "P", 45 }, { "a", 30 }, { "x", 10 }, { "y", 20 }, { "z", 30 }, { "北偏角", 5 * Math.PI / 6 } }, new List<ulong>());
 		return method.Item1;
