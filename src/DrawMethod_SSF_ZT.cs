@@ -12,7 +12,7 @@ namespace DrawMethod_SSF_ZT
 	{
 		public ValueTuple<string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>> DrawMethod()
 		{
-			return new ValueTuple<string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>>(new string[]
+			return (new string[]
 			{
 				"SSF_D80_ZT",
 				"SSF_D160_ZT",
@@ -27,8 +27,8 @@ namespace DrawMethod_SSF_ZT
 				double num2 = d["SSFW1"];
 				double num3 = d["SSFW2"];
 				double num4 = d["SSFL"];
-				double num5 = d["P"] * 3.141592653589793 / 180.0;
-				double num6 = d["a"] * 3.141592653589793 / 180.0;
+				double num5 = d["P"] * Math.PI / 180.0;
+				double num6 = d["a"] * Math.PI / 180.0;
 				// An angle a of 0 or 180° makes Sin zero, so the widths become infinite.
 				double num7 = num2 / Math.Sin(num6);
 				double num8 = num3 / Math.Sin(num6);
@@ -37,8 +37,6 @@ namespace DrawMethod_SSF_ZT
 				// W1/sin(a) = W1.
 				double num9 = num7 + num4 * (0.5 * Math.Tan(1.5707963267948966 - num6));
 				double num10 = num7 - num4 * (0.5 * Math.Tan(1.5707963267948966 - num6));
-				double num11 = num5;
-				double num12 = num5;
 				double num13 = d["x"];
 				double num14 = d["y"];
 				double num15 = d["z"];
@@ -46,17 +44,17 @@ namespace DrawMethod_SSF_ZT
 				double num16 = d["北偏角"] + num6 - 1.5707963267948966;
 				Point[] pts = new Point[]
 				{
-					new Point(-num9, -0.5 * num4, -num9 * Math.Tan(num11)),
-					new Point(-num9, -0.5 * num4, -num / Math.Cos(num11) - num9 * Math.Tan(num11)),
-					new Point(num8 - num9, -0.5 * num4, -num / Math.Cos(num11) + (num8 - num9) * Math.Tan(num11)),
-					new Point(num8 - num9, -0.5 * num4, (num8 - num9) * Math.Tan(num11))
+					new Point(-num9, -0.5 * num4, -num9 * Math.Tan(num5)),
+					new Point(-num9, -0.5 * num4, -num / Math.Cos(num5) - num9 * Math.Tan(num5)),
+					new Point(num8 - num9, -0.5 * num4, -num / Math.Cos(num5) + (num8 - num9) * Math.Tan(num5)),
+					new Point(num8 - num9, -0.5 * num4, (num8 - num9) * Math.Tan(num5))
 				};
 				Point[] pts2 = new Point[]
 				{
-					new Point(-num10, 0.5 * num4, -num10 * Math.Tan(num12)),
-					new Point(-num10, 0.5 * num4, -num / Math.Cos(num12) - num10 * Math.Tan(num12)),
-					new Point(num8 - num10, 0.5 * num4, -num / Math.Cos(num12) + (num8 - num10) * Math.Tan(num12)),
-					new Point(num8 - num10, 0.5 * num4, (num8 - num10) * Math.Tan(num12))
+					new Point(-num10, 0.5 * num4, -num10 * Math.Tan(num5)),
+					new Point(-num10, 0.5 * num4, -num / Math.Cos(num5) - num10 * Math.Tan(num5)),
+					new Point(num8 - num10, 0.5 * num4, -num / Math.Cos(num5) + (num8 - num10) * Math.Tan(num5)),
+					new Point(num8 - num10, 0.5 * num4, (num8 - num10) * Math.Tan(num5))
 				};
 				ulong item = CCreateObject.CreatePline(ref pts[0], pts.Length, true);
 				ulong item2 = CCreateObject.CreatePline(ref pts2[0], pts2.Length, true);
@@ -84,7 +82,7 @@ namespace DrawMethod_SSF_ZT
 				}
 				// Throws if "color" is missing or not a recognised colour string.
 				Color color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
-				Tools.SetObjectColor(id, (int)color.R, (int)color.G, (int)color.B);
+				Tools.SetObjectColor(id, color.R, color.G, color.B);
 			});
 		}
 	}
